@@ -55,7 +55,7 @@ public static class Scenes
 		var ready = Make("ReadyPopUp", 0f, 1f);
 		ready.AddComponent<ReadyPopupScript>();
 		Text("PreGamePopUpText", 0f, 1f, ready).gameObject.AddComponent<PreGamePopUpText>();
-		Trigger("TimePickup", 3f, 0f).AddComponent<TimerScript>();
+		Trigger("TimePickup", 3f, 0f, 1f).AddComponent<TimerScript>();
 	}
 
 	/// <summary>
@@ -147,12 +147,12 @@ public static class Scenes
 
 	static TextMesh Text(string name, float x, float y, GameObject parent = null) => Make(name, x, y, parent, -1f).AddComponent<TextMesh>();
 
-	static GameObject Trigger(string name, float x, float y)
+	static GameObject Trigger(string name, float x, float y, float width = 8f)
 	{
 		var go = Make(name, x, y);
 		var collider = go.AddComponent<Collider2D>();
 		collider.isTrigger = true;
-		collider.size = new Vector2(8f, 1f);
+		collider.size = new Vector2(width, 1f);
 		return go;
 	}
 

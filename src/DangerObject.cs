@@ -15,7 +15,7 @@ public class DangerObject : MonoBehaviour {
 	public void OnTriggerEnter(Collider collision) {
 		// Only these exact names count, so a renamed bullet prefab or sword stops killing hazards.
 		if(collision.transform.name == "Bullet1(Clone)" || collision.transform.name == "Sword"  ){
-			GameObject.Find("Sounds").BroadcastMessage("Play_DangerObjectDieSound"); 
+			GameObject.Find("Sounds").BroadcastMessage("PlayDeadSound"); 
 
 			// The effects copy this hazard's position before Destroy removes it.
 			Instantiate(Particles_dangerObjectDie, myTransform.position,Quaternion.identity);

@@ -34,8 +34,8 @@ public class TimerScript : MonoBehaviour
 		{
 			Instantiate(particle_plusoneSec,transform.position,Quaternion.identity);
 
-			// Adds 2 seconds to the game time even though the particle is "+1sec".
-			mainGameScript.givenTimeInGame = mainGameScript.givenTimeInGame + 2;
+			// Adds 1 second to the game time, as the "+1sec" particle shows.
+			mainGameScript.givenTimeInGame = mainGameScript.givenTimeInGame + 1;
 			// The pickup is destroyed so it can only be collected once.
 			Destroy(gameObject);
 		}

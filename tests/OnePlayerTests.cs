@@ -32,6 +32,16 @@ public class OnePlayerTests : GameTest
 	}
 
 	[Fact]
+	public void ThePickupAddsOneSecondOnce()
+	{
+		Do("tap 1JumpButton", "wait 0.5");
+		Assert.Equal(30, Game.givenTimeInGame);
+		Do("move Fish 3 0", "wait 0.1", "move Fish 0 0", "move Fish 3 0");
+		Assert.Equal(31, Game.givenTimeInGame);
+		Assert.False(Active("TimePickup"));
+	}
+
+	[Fact]
 	public void TheWaterCostsThreeAndTheFishComesBackToItsStart()
 	{
 		Do("move Fish 0 -2.5");
