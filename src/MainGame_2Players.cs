@@ -152,6 +152,22 @@ public class MainGame_2Players : UnityEngine.MonoBehaviour
 				sounds.PlayTouchSound();
 				ShowRateGameLink();
 			}
+			else if (intersection.collider != null && intersection.collider.transform.name == "P1OneJumpButton")
+			{
+				UnityEngine.GameObject.Find("Fish1").BroadcastMessage("Add1Force");
+			}
+			else if (intersection.collider != null && intersection.collider.transform.name == "P1TwoJumpButton")
+			{
+				UnityEngine.GameObject.Find("Fish1").BroadcastMessage("Add2Force");
+			}
+			else if (intersection2.collider != null && intersection2.collider.transform.name == "P2OneJumpButton")
+			{
+				UnityEngine.GameObject.Find("Fish2").BroadcastMessage("Add1Force");
+			}
+			else if (intersection2.collider != null && intersection2.collider.transform.name == "P2TwoJumpButton")
+			{
+				UnityEngine.GameObject.Find("Fish2").BroadcastMessage("Add2Force");
+			}
 		}
 		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 		{
