@@ -100,7 +100,7 @@ public static class Program
 		var active = Engine.objects.Where(o => o.activeInHierarchy).ToList();
 		Console.WriteLine("scene: " + Engine.sceneName);
 		foreach (var text in active.Select(o => o.GetComponent<TextMesh>()).Where(t => t != null))
-			Console.WriteLine("text: " + text.text.Replace("\n", " ").Trim());
+			Console.WriteLine("text: " + string.Join(" ", text.text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)));
 		Console.WriteLine("active: " + string.Join(", ", active.Select(o => o.name).Where(n => n.Contains("PopUp") || n.Contains("Button"))));
 	}
 }
