@@ -63,7 +63,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		public readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> components = new List<Component>();
 		public readonly Transform transform;
 		public int layer;
 		public bool activeSelf = true;
