@@ -59,7 +59,7 @@ public static class Program
 		var go = Find(name);
 		if (go == null)
 			return;
-		foreach (var camera in Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).Where(c => c != null))
+		foreach (var camera in Engine.Active<Camera>())
 		{
 			var point = camera.WorldToScreenPoint(go.transform.position);
 			var r = camera.rect;
@@ -97,10 +97,9 @@ public static class Program
 
 	static void Show()
 	{
-		var active = Engine.objects.Where(o => o.activeInHierarchy).ToList();
 		Console.WriteLine("scene: " + Engine.sceneName);
-		foreach (var text in active.Select(o => o.GetComponent<TextMesh>()).Where(t => t != null))
+		foreach (var text in Engine.Active<TextMesh>())
 			Console.WriteLine("text: " + string.Join(" ", text.text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)));
-		Console.WriteLine("active: " + string.Join(", ", active.Select(o => o.name).Where(n => n.Contains("PopUp") || n.Contains("Button"))));
+		Console.WriteLine("active: " + string.Join(", ", Engine.Active<Transform>().Select(t => t.name).Where(n => n.Contains("PopUp") || n.Contains("Button"))));
 	}
 }

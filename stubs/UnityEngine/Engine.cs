@@ -109,8 +109,12 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour b) => !b.gameObject.destroyed && b.gameObject.activeInHierarchy;
 
-		static List<MonoBehaviour> Behaviours() =>
-			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+		/// <summary>
+		/// The components of that type on the scene's active objects, in scene order.
+		/// </summary>
+		public static List<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+
+		static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>();
 
 		static void Awake(MonoBehaviour b)
 		{
@@ -175,8 +179,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		internal static IEnumerable<T> Colliders<T>() where T : Collider =>
-			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).Where(c => c.enabled).ToList();
+		internal static IEnumerable<T> Colliders<T>() where T : Collider => Active<T>().Where(c => c.enabled).ToList();
 
 		/// <summary>
 		/// A moved object whose collider newly overlaps another, one of them a trigger, gives both the

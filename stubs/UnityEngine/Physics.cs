@@ -93,7 +93,7 @@ namespace UnityEngine
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 		public float orthographicSize = 5f;
 
-		public static Camera main => Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		public static Camera main => Engine.Active<Camera>().FirstOrDefault();
 
 		float halfWidth => orthographicSize * rect.width * Screen.width / (rect.height * Screen.height);
 
