@@ -27,7 +27,6 @@ public class CoinBehaviour : MonoBehaviour {
 				PlayerPrefs.SetInt("Coins",  1);
 			}
 			
-			GameObject.Find("Player").BroadcastMessage("CoinCollected");
 			Destroy(gameObject);
 		}
 	}

@@ -28,12 +28,23 @@ public class SceneObjectTests : GameTest
 		return go;
 	}
 
+	/// <summary>
+	/// The player's movement script, which the coin looks for by name; it counts the coins it is told of.
+	/// </summary>
+	class PlayerMovement : MonoBehaviour
+	{
+		public static int coinsCollected;
+
+		void CoinCollected() => coinsCollected++;
+	}
+
 	[Fact]
 	public void ACoinTouchedByPlayerAddsOneToCoinsAndIsGone()
 	{
 		System.Action scene = () =>
 		{
-			Toucher("Player");
+			PlayerMovement.coinsCollected = 0;
+			Toucher("Player").AddComponent<PlayerMovement>();
 			var coin = Make("Coin", 0f, 0f);
 			coin.AddComponent<Collider>().isTrigger = true;
 			coin.AddComponent<CoinBehaviour>();
@@ -41,6 +52,7 @@ public class SceneObjectTests : GameTest
 		Play(scene);
 		Do("move Player 0 0", "wait 0.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(1, PlayerMovement.coinsCollected);
 		Assert.False(Active("Coin"));
 		PlayerPrefs.SetInt("Coins", 5);
 		Play(scene);
