@@ -79,11 +79,14 @@ public class Player1Script : UnityEngine.MonoBehaviour
 			((UnityEngine.Component)this).rigidbody2D.AddForce(new UnityEngine.Vector2(0f, oneJumpForce));
 			oneJump = true;
 			yield return new UnityEngine.WaitForSeconds(0.1f);
-			// The score and streak change only after the 0.1 s wait, so a hazard hit inside that
-			// window resets the streak before this increment runs.
-			mainGameScript.UpdatePlayer1Score(1 + scoreMultiplier);
+			// The score and streak change only after the 0.1 s wait, and not at all if a hazard was
+			// hit inside that window, so the reset streak stays at 0.
+			if (!player1Dead)
+			{
+				mainGameScript.UpdatePlayer1Score(1 + scoreMultiplier);
+				scoreMultiplier++;
+			}
 			oneJump = false;
-			scoreMultiplier++;
 		}
 	}
 
@@ -95,9 +98,12 @@ public class Player1Script : UnityEngine.MonoBehaviour
 			((UnityEngine.Component)this).rigidbody2D.AddForce(new UnityEngine.Vector2(0f, twoJumpForce));
 			twoJump = true;
 			yield return new UnityEngine.WaitForSeconds(0.1f);
-			mainGameScript.UpdatePlayer1Score(2 + scoreMultiplier);
+			if (!player1Dead)
+			{
+				mainGameScript.UpdatePlayer1Score(2 + scoreMultiplier);
+				scoreMultiplier++;
+			}
 			twoJump = false;
-			scoreMultiplier++;
 		}
 	}
 

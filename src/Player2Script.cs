@@ -63,9 +63,13 @@ public virtual void  Update () {
 		// cleared.
 		oneJump = true;
 		yield return new WaitForSeconds(.1f);
-		mainGameScript.UpdatePlayer2Score(1 + scoreMultiplier);
+		// A hazard hit inside the wait leaves the jump unscored and the streak at zero.
+		if(!player2Dead)
+		{
+			mainGameScript.UpdatePlayer2Score(1 + scoreMultiplier);
+			scoreMultiplier++;
+		}
 		oneJump = false;
-		scoreMultiplier++;
 	}
 
 }
@@ -79,9 +83,12 @@ if(!player2Dead)
 		twoJump = true;
 		yield return new WaitForSeconds(.1f);
 		// Two-step jump is worth 2 plus the streak, so with a streak of 3 it scores 5.
-		mainGameScript.UpdatePlayer2Score(2 + scoreMultiplier);
+		if(!player2Dead)
+		{
+			mainGameScript.UpdatePlayer2Score(2 + scoreMultiplier);
+			scoreMultiplier++;
+		}
 		twoJump = false;
-		scoreMultiplier++;
 	}
 }
 
