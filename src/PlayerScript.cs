@@ -86,8 +86,9 @@ public class PlayerScript : MonoBehaviour
 		// The spawner reads this flag each frame; it stays true for 0.1 s so a tile gets spawned.
 		oneJump = true;
 		yield return new WaitForSeconds(.1f);
-	// One-step jump always scores 1, with no streak bonus.
-	mainGameScript.UpdateScoreInGame(1);
+	// One-step jump scores 1, with no streak bonus, unless the fish died inside the wait.
+	if(!playerDead)
+		mainGameScript.UpdateScoreInGame(1);
  		oneJump = false;
 	}
 	
@@ -97,8 +98,9 @@ public class PlayerScript : MonoBehaviour
 		
 		twoJump = true;
 	yield return new WaitForSeconds(.1f);
-	// Two-step jump always scores 2.
-	mainGameScript.UpdateScoreInGame(2);
+	// Two-step jump scores 2, unless the fish died inside the wait.
+	if(!playerDead)
+		mainGameScript.UpdateScoreInGame(2);
 		twoJump = false;
 	}
 	
