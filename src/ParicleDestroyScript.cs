@@ -15,7 +15,7 @@ public class ParicleDestroyScript : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UnityEngine.Component)this).audio.Play();
-		UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject, destroyTime);
+		audio.Play();
+		UnityEngine.Object.Destroy(gameObject, destroyTime);
 	}
 }

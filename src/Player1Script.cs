@@ -49,7 +49,7 @@ public class Player1Script : UnityEngine.MonoBehaviour
 	public virtual void Awake()
 	{
 		// The start position is kept so Player1Dead can put the player back there.
-		position = ((UnityEngine.Component)this).transform.position;
+		position = transform.position;
 		mainGameScript = (MainGame_2Players)UnityEngine.GameObject.Find("MainGame_2Players").GetComponent(typeof(MainGame_2Players));
 		score1Particle = (UnityEngine.GameObject)UnityEngine.Resources.Load("Particles_Score1");
 		score2Particle = (UnityEngine.GameObject)UnityEngine.Resources.Load("Particles_Score2");
@@ -75,8 +75,8 @@ public class Player1Script : UnityEngine.MonoBehaviour
 	{
 		if (!player1Dead && grounded)
 		{
-			UnityEngine.Object.Instantiate(score1Particle, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity);
-			((UnityEngine.Component)this).rigidbody2D.AddForce(new UnityEngine.Vector2(0f, oneJumpForce));
+			UnityEngine.Object.Instantiate(score1Particle, transform.position, UnityEngine.Quaternion.identity);
+			rigidbody2D.AddForce(new UnityEngine.Vector2(0f, oneJumpForce));
 			oneJump = true;
 			yield return new UnityEngine.WaitForSeconds(0.1f);
 			// The score and streak change only after the 0.1 s wait, and not at all if a hazard was
@@ -94,8 +94,8 @@ public class Player1Script : UnityEngine.MonoBehaviour
 	{
 		if (!player1Dead && grounded)
 		{
-			UnityEngine.Object.Instantiate(score2Particle, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity);
-			((UnityEngine.Component)this).rigidbody2D.AddForce(new UnityEngine.Vector2(0f, twoJumpForce));
+			UnityEngine.Object.Instantiate(score2Particle, transform.position, UnityEngine.Quaternion.identity);
+			rigidbody2D.AddForce(new UnityEngine.Vector2(0f, twoJumpForce));
 			twoJump = true;
 			yield return new UnityEngine.WaitForSeconds(0.1f);
 			if (!player1Dead)
@@ -124,7 +124,7 @@ public class Player1Script : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Player1Dead()
 	{
-		UnityEngine.Object.Instantiate(minus4Particle, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(minus4Particle, transform.position, UnityEngine.Quaternion.identity);
 		player1Dead = true;
 		oneJump = true;
 		yield return new UnityEngine.WaitForSeconds(0.05f);
@@ -132,6 +132,6 @@ public class Player1Script : UnityEngine.MonoBehaviour
 		yield return new UnityEngine.WaitForSeconds(1f);
 		sounds.PlaySpawnSound();
 		player1Dead = false;
-		((UnityEngine.Component)this).transform.position = position;
+		transform.position = position;
 	}
 }
