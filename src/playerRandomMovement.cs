@@ -9,7 +9,7 @@ public class playerRandomMovement : MonoBehaviour
 	{
 		// Method is found by name string, so renaming RandomPosition silently stops movement;
 		// first call after one second.
-		this.InvokeRepeating("RandomPosition", (float) 1, (float) 1);
+		this.InvokeRepeating("RandomPosition", 1f, 1f);
 	}
 
 	public virtual void RandomPosition()
