@@ -189,7 +189,7 @@ public class MainGame_2Players : UnityEngine.MonoBehaviour
 			p1TwoJumpButton.SetActive(false);
 			p2TwoJumpButton.SetActive(false);
 			gameOver = true;
-			StartCoroutine_Auto(GameOver());
+			StartCoroutine(GameOver());
 		}
 	}
 

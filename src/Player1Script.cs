@@ -112,7 +112,7 @@ public class Player1Script : UnityEngine.MonoBehaviour
 		// Hitting a hazard costs 3 points and resets the streak to 0.
 		if (coll.gameObject.name == "Fish1Destroyer")
 		{
-			StartCoroutine_Auto(Player1Dead());
+			StartCoroutine(Player1Dead());
 			mainGameScript.UpdatePlayer1Score(-3);
 			scoreMultiplier = 0;
 		}

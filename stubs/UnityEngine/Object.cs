@@ -51,8 +51,6 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Timer { owner = this, routine = routine });
 
-		public void StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-
 		public void Invoke(string method, float time) => InvokeRepeating(method, time, 0f);
 
 		public void InvokeRepeating(string method, float time, float repeatRate) =>
