@@ -1,11 +1,11 @@
 using System;
 
+/// <summary>
+/// MainMenu: main menu taps, starting one- or two-player play, exit and restore purchases.
+/// </summary>
 [Serializable]
 public class MainMenu : UnityEngine.MonoBehaviour
 {
-	/// <summary>
-	/// MainMenu: main menu taps, starting one- or two-player play, exit and restore purchases.
-	/// </summary>
 	public UnityEngine.GameObject exitGameButton;
 
 	public Sounds sounds;
